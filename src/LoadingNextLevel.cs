@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour; both methods are empty.
+/// </summary>
+public class LoadingNextLevel : MonoBehaviour
+{
+    void Start()
+    {
+       
+
+    }
+
+    void Update()
+    {
+        
+    }
+
+   
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class ThisLevel : MonoBehaviour
+{
+    
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class testMouseRay : MonoBehaviour {
+
+	public Vector3 inputMouseVector;
+	public RaycastHit boxhit;
+	public bool mouseCover;
+
+	// Use this for initialization
+	void Start () {
+		inputMouseVector=new Vector3(0,0,1);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		// Uses the mouse pixel position directly as the ray origin in world space, casting along
+		// +z for up to 5 units.
+		if (Physics.Raycast(Input.mousePosition, inputMouseVector, out boxhit, 5.0f))
+		{
+			mouseCover=true;
+		}
+		else
+		{
+			mouseCover=false;
+		}
+
+	}
+}
