@@ -32,6 +32,7 @@ public class SplashScreen : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
+		_dispInf = (DisplayInfo) FindObjectOfType(typeof(DisplayInfo));
 		// animClip needs at least two clips, both present in this object's Animation component.
 		animation.Play(animClip[0].name);
 	}

@@ -1,0 +1,45 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Runs the game as the example's host does.</summary>
+static class Play
+{
+    public static void Load(string scene)
+    {
+        Host.Reset();
+        Scenes.RegisterAll();
+        Host.Load(scene);
+    }
+
+    public static T Find<T>() where T : Object { return (T)Object.FindObjectOfType(typeof(T)); }
+
+    public static GameObject Sphere { get { return GameObject.Find("Sphere"); } }
+
+    public static void Hold(KeyCode key, int frames)
+    {
+        Host.Hold(key);
+        Host.Step(frames);
+        Host.Release(key);
+    }
+
+    /// <summary>Holds a key for a frame and lets it go in the next.</summary>
+    public static void Press(KeyCode key)
+    {
+        Hold(key, 1);
+        Host.Step();
+    }
+
+    /// <summary>Clicks the centre of the GUI element whose line ends with the text.</summary>
+    public static void Click(string text)
+    {
+        string line = Host.GuiLines.First(l => l.EndsWith(" " + text));
+        string[] box = line.Split('[', ']')[1].Split(' ', ',', 'x');
+        Host.Click(float.Parse(box[0]) + float.Parse(box[2]) / 2, float.Parse(box[1]) + float.Parse(box[3]) / 2);
+        Host.Step();
+    }
+
+    public static bool Shows(string text) { return Host.GuiLines.Any(l => l.Contains(text)); }
+}
