@@ -93,11 +93,10 @@ public class FallingCube : MonoBehaviour {
 			                                         originPos.y, 
 			                                         originPos.z);
 		
-		// Copies x, y and z but puts w at 0, so the rotation is not the one saved.
 		gameObject.transform.rotation = new Quaternion(originRot.x,
 		                                               originRot.y,
 		                                               originRot.z,
-		                                               0);
+		                                               originRot.w);
 		
 		t = 0;
 		
