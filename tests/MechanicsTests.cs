@@ -3,27 +3,6 @@ using Xunit;
 
 public class MechanicsTests
 {
-    static CharacterSphere Character { get { return Play.Find<CharacterSphere>(); } }
-
-    static void StartLevel()
-    {
-        Play.Load("1");
-        Host.Step(2);
-    }
-
-    static void MoveSphere(float y, float z)
-    {
-        Play.Sphere.transform.position = new Vector3(0, y, z);
-        Host.Step();
-    }
-
-    static T Add<T>(GameObject o) where T : MonoBehaviour, new()
-    {
-        T script = o.AddComponent<T>();
-        Scenes.Fill(script);
-        return script;
-    }
-
     static GameObject Box(string name, float y, float z)
     {
         GameObject box = Scenes.Make(name, new Vector3(0, y, z), 0.5f);
@@ -40,36 +19,36 @@ public class MechanicsTests
     [Fact]
     public void J15_ZonesSetAbilitiesAndHintPlaysWhenEntered()
     {
-        StartLevel();
-        ActivateButtons attack = Add<ActivateButtons>(Zone("attackZone", -3));
+        Play.StartLevel();
+        ActivateButtons attack = Play.Add<ActivateButtons>(Zone("attackZone", -3));
         attack.whatButton = "attack";
         attack.on_off = true;
-        ActivateButtons noUp = Add<ActivateButtons>(Zone("noUpArea", -6));
+        ActivateButtons noUp = Play.Add<ActivateButtons>(Zone("noUpArea", -6));
         noUp.whatButton = "up";
         noUp.isArea = true;
-        TriggerAdvices advice = Add<TriggerAdvices>(Zone("adviceZone", -9));
+        TriggerAdvices advice = Play.Add<TriggerAdvices>(Zone("adviceZone", -9));
         GameObject board = Box("board", 3, -9);
-        AdviceForPlatform hint = Add<AdviceForPlatform>(board);
+        AdviceForPlatform hint = Play.Add<AdviceForPlatform>(board);
         hint.trigAdv = new[] { advice.transform };
         Host.Step();
         Assert.Equal("texButton", board.renderer.material.mainTexture.name);
         Assert.False(board.animation.isPlaying);
 
-        MoveSphere(0.25f, -3);
-        Assert.True(Character.attakB);
-        MoveSphere(0.25f, -6);
-        Assert.False(Character.upB);
-        MoveSphere(0.25f, -7.5f);
-        Assert.True(Character.upB);
-        Assert.True(Character.attakB);
-        MoveSphere(0.25f, -9);
+        Play.MoveSphere(0.25f, -3);
+        Assert.True(Play.Character.attakB);
+        Play.MoveSphere(0.25f, -6);
+        Assert.False(Play.Character.upB);
+        Play.MoveSphere(0.25f, -7.5f);
+        Assert.True(Play.Character.upB);
+        Assert.True(Play.Character.attakB);
+        Play.MoveSphere(0.25f, -9);
         Host.Step();
         Assert.True(board.animation["AdviceForPlatform.animClip0"].time > 0);
     }
 
     static MovingCubeUp Cube(string name, float z, string direction)
     {
-        MovingCubeUp cube = Add<MovingCubeUp>(Box(name, 1, z));
+        MovingCubeUp cube = Play.Add<MovingCubeUp>(Box(name, 1, z));
         cube.direction = direction;
         cube.numMove = 2;
         cube.speed = 1;
@@ -80,53 +59,53 @@ public class MechanicsTests
     [Fact]
     public void J16_TriggersMoveCubesOutAndBack()
     {
-        StartLevel();
+        Play.StartLevel();
         Camera camera = Play.Find<Camera>();
         MovingCubeUp cube = Cube("cube", -4, "Y");
         MovingCubeUp far = Cube("farCube", 40, "Z");
-        TriggerMovingCube start = Add<TriggerMovingCube>(Zone("start", -3));
+        TriggerMovingCube start = Play.Add<TriggerMovingCube>(Zone("start", -3));
         start.cubes = new[] { cube.transform, far.transform };
         start.mainCamera = camera;
-        MoveSphere(0.25f, -3);
-        MoveSphere(0.25f, -8);
+        Play.MoveSphere(0.25f, -3);
+        Play.MoveSphere(0.25f, -8);
         Host.Step(50);
         Assert.Equal(1.72f, cube.transform.position.y, 3);
         Assert.Equal("second", cube.renderer.material.name);
         Assert.False(far.renderer.enabled || far.collider.enabled);
 
-        TriggerMovingCube_End end = Add<TriggerMovingCube_End>(Zone("end", -6));
+        TriggerMovingCube_End end = Play.Add<TriggerMovingCube_End>(Zone("end", -6));
         end.cubes = new[] { cube.transform };
         end.mainCamera = camera;
-        MoveSphere(0.25f, -6);
-        MoveSphere(0.25f, -8);
+        Play.MoveSphere(0.25f, -6);
+        Play.MoveSphere(0.25f, -8);
         Host.Step(50);
         Assert.Equal(1, cube.transform.position.y, 3);
         Assert.Equal(2, cube.numMove);
 
         GameObject template = Scenes.Make("template", new Vector3(0, 5, 50), 1);
-        MovingCubeVer2 leaving = Add<MovingCubeVer2>(Box("leaving", 1, -2));
+        MovingCubeVer2 leaving = Play.Add<MovingCubeVer2>(Box("leaving", 1, -2));
         leaving.direction_2 = "Y";
         leaving.numMove_2 = 1;
         leaving.speed_2 = 1;
         leaving.original_2 = template;
-        TriggerMovingCube_2 second = Add<TriggerMovingCube_2>(Zone("second", -1));
+        TriggerMovingCube_2 second = Play.Add<TriggerMovingCube_2>(Zone("second", -1));
         second.cubes_2 = new[] { leaving.transform };
         second.mainCamera = camera;
-        MoveSphere(0.25f, -1);
+        Play.MoveSphere(0.25f, -1);
         Host.Step(30);
         Assert.Equal(1.36f, leaving.transform.position.y, 3);
         GameObject copy = GameObject.Find("template(Clone)");
         Assert.NotNull(copy);
         Assert.Equal(-2, copy.transform.position.z);
 
-        buttonMovingCube left = Add<buttonMovingCube>(Zone("left", 6));
+        buttonMovingCube left = Play.Add<buttonMovingCube>(Zone("left", 6));
         left.gameObject.AddComponent<Renderer>();
-        buttonMovingCube right = Add<buttonMovingCube>(Zone("right", 8));
+        buttonMovingCube right = Play.Add<buttonMovingCube>(Zone("right", 8));
         right.gameObject.AddComponent<Renderer>();
         left.classButton = right.transform;
         right.classButton = left.transform;
         right.isPressed = true;
-        MoveSphere(0.25f, 6);
+        Play.MoveSphere(0.25f, 6);
         Host.Step();
         Assert.True(left.isPressed);
         Assert.False(right.isPressed);
@@ -136,27 +115,27 @@ public class MechanicsTests
     [Fact]
     public void PathIsWalkedForwardThenBackInReverse()
     {
-        StartLevel();
+        Play.StartLevel();
         MovingCubeUp cube = Cube("pathCube", -4, "");
         cube.isCurrentPath = true;
         cube.pathDirection = new[] { "Z", "Y" };
         cube.middleDirection = new string[2];
-        TriggerMovingCube start = Add<TriggerMovingCube>(Zone("start", -3));
+        TriggerMovingCube start = Play.Add<TriggerMovingCube>(Zone("start", -3));
         start.cubes = new[] { cube.transform };
         start.mainCamera = Play.Find<Camera>();
-        MoveSphere(0.25f, -3);
-        MoveSphere(0.25f, -8);
+        Play.MoveSphere(0.25f, -3);
+        Play.MoveSphere(0.25f, -8);
         Host.Step(40);
         Assert.Equal(-3.28f, cube.transform.position.z, 3);
         Assert.Equal(1, cube.steps);
         Host.Step(10);
         Assert.True(cube.transform.position.y > 1.1f);
 
-        TriggerMovingCube_End end = Add<TriggerMovingCube_End>(Zone("end", -6));
+        TriggerMovingCube_End end = Play.Add<TriggerMovingCube_End>(Zone("end", -6));
         end.cubes = new[] { cube.transform };
         end.mainCamera = start.mainCamera;
-        MoveSphere(0.25f, -6);
-        MoveSphere(0.25f, -8);
+        Play.MoveSphere(0.25f, -6);
+        Play.MoveSphere(0.25f, -8);
         Host.Step(200);
         Assert.Equal(-1, cube.steps);
         Assert.True(cube.transform.position.y < 1);
@@ -165,7 +144,7 @@ public class MechanicsTests
 
     static LiftVertHor Lift(string sides)
     {
-        LiftVertHor lift = Add<LiftVertHor>(Box("lift", 1, -6));
+        LiftVertHor lift = Play.Add<LiftVertHor>(Box("lift", 1, -6));
         lift.direction = "Y";
         lift.speed = 1;
         lift.numMove = 1;
@@ -180,14 +159,14 @@ public class MechanicsTests
     [Fact]
     public void J17_LiftsMoveAndButtonsStopThem()
     {
-        StartLevel();
+        Play.StartLevel();
         LiftVertHor lift = Lift("nowhere");
         Host.Step(10);
         Assert.True(lift.transform.position.y > 1.1f);
-        LiftButton button = Add<LiftButton>(Zone("liftButton", 6));
+        LiftButton button = Play.Add<LiftButton>(Zone("liftButton", 6));
         button.gameObject.AddComponent<Renderer>();
         button.lifts = new[] { lift.transform };
-        MoveSphere(0.25f, 6);
+        Play.MoveSphere(0.25f, 6);
         Assert.True(lift.isStopMoving);
         Assert.Equal(Play.Find<MyColors>().brown, button.renderer.material.color);
         Host.Step(100);
@@ -196,10 +175,10 @@ public class MechanicsTests
         Assert.Equal(parked, lift.transform.position.y);
 
         GameObject platform = Scenes.Trigger("platform", new Vector3(0, 0.5f, -8), new Vector3(1, 1, 1));
-        Add<MoveWithPlatform>(platform).namesObj = new[] { "Sphere" };
-        MoveSphere(0.25f, -8);
+        Play.Add<MoveWithPlatform>(platform).namesObj = new[] { "Sphere" };
+        Play.MoveSphere(0.25f, -8);
         Assert.Same(platform.transform, Play.Sphere.transform.parent);
-        MoveSphere(0.25f, -5);
+        Play.MoveSphere(0.25f, -5);
         Assert.Null(Play.Sphere.transform.parent);
     }
 
@@ -223,17 +202,17 @@ public class MechanicsTests
     [Fact]
     public void LiftTurnsAtBothEndsAndPausesOnItsSide()
     {
-        StartLevel();
+        Play.StartLevel();
         var free = Watch(Lift("nowhere"), 150);
         Assert.InRange(free.low, 0.97f, 1);
         Assert.InRange(free.high, 1.36f, 1.39f);
         Assert.True(free.stillAtLow < 10 && free.stillAtHigh < 10, free.ToString());
 
-        StartLevel();
+        Play.StartLevel();
         var down = Watch(Lift("down"), 150);
         Assert.True(down.stillAtLow > 20 && down.stillAtHigh < 10, down.ToString());
 
-        StartLevel();
+        Play.StartLevel();
         var up = Watch(Lift("up"), 150);
         Assert.True(up.stillAtHigh > 20 && up.stillAtLow < 10, up.ToString());
     }
@@ -244,12 +223,12 @@ public class MechanicsTests
         GameObject wall = Box("barrier", 0.5f, 6);
         wall.collider.isTrigger = true;
         wall.AddComponent<Rigidbody>();
-        BarrierOpen barrier = Add<BarrierOpen>(wall);
+        BarrierOpen barrier = Play.Add<BarrierOpen>(wall);
         barrier.mat = new Material { name = "open" };
         barrier.cubeLight = Scenes.Make("barrierLight", new Vector3(0, 2, 6), 1).AddComponent<Light>();
         for (int i = 0; i < buttonCount; i++)
         {
-            buttons[i] = Add<BarrierButton>(Zone("floorButton" + i, -4 - 3 * i));
+            buttons[i] = Play.Add<BarrierButton>(Zone("floorButton" + i, -4 - 3 * i));
             buttons[i].gameObject.AddComponent<Renderer>();
             buttons[i].lightButton = Scenes.Make("buttonLight", new Vector3(0, 2, -4), 1).AddComponent<Light>();
             buttons[i].barriers = new[] { wall.transform };
@@ -270,7 +249,7 @@ public class MechanicsTests
     [Fact]
     public void J18_PressedButtonsDropTheBarrierAndTouchOpensIt()
     {
-        StartLevel();
+        Play.StartLevel();
         var (barrier, buttons) = Barrier(1);
         Assert.True(barrier.rigidbody.isKinematic);
         PressWithBox(-4);
@@ -283,7 +262,7 @@ public class MechanicsTests
         Assert.False(barrier.rigidbody.isKinematic);
         Assert.Equal(207 / 255f, barrier.cubeLight.color.b, 3);
         Assert.Equal("open", barrier.renderer.material.name);
-        MoveSphere(0.25f, 6);
+        Play.MoveSphere(0.25f, 6);
         Assert.True(barrier.touch);
         Host.Step();
         Assert.Null(barrier.collider);
@@ -293,13 +272,13 @@ public class MechanicsTests
     [Fact]
     public void BarrierWithTwoButtonsWaitsForBoth()
     {
-        StartLevel();
+        Play.StartLevel();
         var (barrier, buttons) = Barrier(2);
         PressWithBox(-4);
         Host.Step(5);
         Assert.True(buttons[0].pressButton);
         Assert.True(barrier.rigidbody.isKinematic);
-        MoveSphere(0.25f, 6);
+        Play.MoveSphere(0.25f, 6);
         Assert.False(barrier.touch);
         PressWithBox(-7);
         Host.Step();
@@ -310,7 +289,7 @@ public class MechanicsTests
     {
         GameObject plank = Box("plank", 3, 8);
         plank.AddComponent<Rigidbody>();
-        BreakObject bridge = Add<BreakObject>(Zone("bridge", -4));
+        BreakObject bridge = Play.Add<BreakObject>(Zone("bridge", -4));
         bridge.planks = new[] { plank };
         bridge.maxMassObject = maxMass;
         Host.Step();
@@ -329,25 +308,25 @@ public class MechanicsTests
     [Fact]
     public void J19_HeavyBodyBreaksThePlanksAndLampsFollow()
     {
-        StartLevel();
+        Play.StartLevel();
         GameObject stop = Box("stopPlane", 3, 12);
-        ControllStopPlane stopPlane = Add<ControllStopPlane>(stop);
+        ControllStopPlane stopPlane = Play.Add<ControllStopPlane>(stop);
         GameObject lamps = Scenes.Make("lamps", new Vector3(0, 3, 10), 1);
         lamps.AddComponent<Light>().intensity = 2;
-        TurnOffLight off = Add<TurnOffLight>(lamps);
+        TurnOffLight off = Play.Add<TurnOffLight>(lamps);
         off.speed = 0.1f;
         GameObject lamps2 = Scenes.Make("lamps2", new Vector3(0, 3, 10), 1);
         lamps2.AddComponent<Light>().intensity = 2;
-        Add<TurnOnLight>(lamps2).speed = 0.1f;
-        TurnOn_AnimationLamp sequence = Add<TurnOn_AnimationLamp>(Scenes.Make("sequence", new Vector3(0, 3, 10), 1));
-        AnimationLamp byTrigger = Add<AnimationLamp>(Scenes.Make("byTrigger", new Vector3(0, 3, 10), 1));
+        Play.Add<TurnOnLight>(lamps2).speed = 0.1f;
+        TurnOn_AnimationLamp sequence = Play.Add<TurnOn_AnimationLamp>(Scenes.Make("sequence", new Vector3(0, 3, 10), 1));
+        AnimationLamp byTrigger = Play.Add<AnimationLamp>(Scenes.Make("byTrigger", new Vector3(0, 3, 10), 1));
         byTrigger.useTrigger = true;
-        ControlTrigger control = Add<ControlTrigger>(Zone("control", -10));
+        ControlTrigger control = Play.Add<ControlTrigger>(Zone("control", -10));
         BreakObject bridge = Bridge(3);
         Assert.True(bridge.planks[0].rigidbody.isKinematic);
 
         GameObject weight = Weight(1, -8);
-        Add<IncreaseMass>(Zone("massPad", -8)).plusMass = 0.5f;
+        Play.Add<IncreaseMass>(Zone("massPad", -8)).plusMass = 0.5f;
         Host.Step(10);
         Assert.Equal(3, weight.rigidbody.mass);
         weight.transform.position = new Vector3(0, 0.5f, -4);
@@ -372,7 +351,7 @@ public class MechanicsTests
     [Fact]
     public void PlanksBreakOnlyFromTheMassLimitLessOneTenth()
     {
-        StartLevel();
+        Play.StartLevel();
         BreakObject bridge = Bridge(3);
         GameObject weight = Weight(2.85f, -4);
         Host.Step(2);
@@ -387,7 +366,7 @@ public class MechanicsTests
         GameObject cube = Zone("fallingCube", -4);
         cube.AddComponent<Rigidbody>();
         cube.transform.rotation = Quaternion.Euler(new Vector3(0, 30, 0));
-        FallingCube falling = Add<FallingCube>(cube);
+        FallingCube falling = Play.Add<FallingCube>(cube);
         falling.t = countdown;
         Host.Step();
         return falling;
@@ -396,10 +375,10 @@ public class MechanicsTests
     [Fact]
     public void J20_FallingCubeDropsAfterCountdownAndIsPutBack()
     {
-        StartLevel();
+        Play.StartLevel();
         FallingCube falling = Falling(0.5f);
         Quaternion saved = falling.transform.rotation;
-        MoveSphere(0.25f, -4);
+        Play.MoveSphere(0.25f, -4);
         Host.Step(10);
         Assert.True(falling.rigidbody.isKinematic);
         Host.Step(40);
@@ -410,7 +389,7 @@ public class MechanicsTests
         Assert.Equal(saved, falling.transform.rotation);
         Assert.True(falling.rigidbody.isKinematic);
 
-        TimerDrop timed = Add<TimerDrop>(Box("timedFloor", -1, 9));
+        TimerDrop timed = Play.Add<TimerDrop>(Box("timedFloor", -1, 9));
         timed.dropTime = Play.Find<GUIGameplay>().currentTime + 0.5f;
         Host.Step(20);
         Assert.True(timed.collider.enabled);
@@ -421,9 +400,9 @@ public class MechanicsTests
     [Fact]
     public void FallingCubeDropsAtOnceOnJump()
     {
-        StartLevel();
+        Play.StartLevel();
         FallingCube falling = Falling(5);
-        MoveSphere(0.25f, -4);
+        Play.MoveSphere(0.25f, -4);
         Host.Step(5);
         Assert.True(falling.rigidbody.isKinematic);
         Play.Hold(KeyCode.Space, 1);
@@ -433,36 +412,36 @@ public class MechanicsTests
     [Fact]
     public void J21_PadsAndPlanesPushTheSphere()
     {
-        StartLevel();
+        Play.StartLevel();
         // Without the pause menu, whose WakeUpSphere hands control back every frame.
         Play.Find<Pause_menu>().enabled = false;
-        Add<JumpCube>(Zone("jumpPad", -4)).direction = "Y";
-        MoveSphere(0.25f, -4);
-        Assert.False(Character.canMove);
+        Play.Add<JumpCube>(Zone("jumpPad", -4)).direction = "Y";
+        Play.MoveSphere(0.25f, -4);
+        Assert.False(Play.Character.canMove);
         Assert.True(Play.Sphere.rigidbody.velocity.y > 1);
-        MoveSphere(0.25f, -8);
-        Assert.True(Character.canMove);
+        Play.MoveSphere(0.25f, -8);
+        Assert.True(Play.Character.canMove);
 
-        Add<SpeedPlane>(Zone("speedPlane", 6));
-        MoveSphere(0.25f, 6);
+        Play.Add<SpeedPlane>(Zone("speedPlane", 6));
+        Play.MoveSphere(0.25f, 6);
         Assert.True(Play.Sphere.rigidbody.velocity.z < -2);
 
-        Character.enabled = false;
+        Play.Character.enabled = false;
         Play.Sphere.rigidbody.velocity = new Vector3(0, 0, 0);
-        Add<slowPlane>(Zone("slowPlane", 8));
-        MoveSphere(0.25f, 8);
+        Play.Add<slowPlane>(Zone("slowPlane", 8));
+        Play.MoveSphere(0.25f, 8);
         Assert.Equal(5, Play.Sphere.rigidbody.drag);
-        MoveSphere(0.25f, 10);
+        Play.MoveSphere(0.25f, 10);
         Assert.Equal(0, Play.Sphere.rigidbody.drag);
 
         GameObject mover = Weight(1, -20);
         mover.rigidbody.isKinematic = false;
         mover.rigidbody.useGravity = false;
-        Add<AlwaysMove>(mover).speedStart = 0.2f;
+        Play.Add<AlwaysMove>(mover).speedStart = 0.2f;
         GameObject last = Weight(1, -30);
         last.rigidbody.isKinematic = false;
         last.rigidbody.useGravity = false;
-        Add<CharSpherForFinLev>(last).speed = 2;
+        Play.Add<CharSpherForFinLev>(last).speed = 2;
         Host.Step(200);
         Assert.InRange(mover.rigidbody.velocity.z, 0.5f, 3.5f);
         Assert.Equal(8, last.rigidbody.velocity.z, 1);

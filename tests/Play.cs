@@ -16,7 +16,31 @@ static class Play
 
     public static T Find<T>() where T : Object { return (T)Object.FindObjectOfType(typeof(T)); }
 
+    /// <summary>Loads a level and runs its first frames, so that every script has started.</summary>
+    public static void StartLevel(string scene = "1")
+    {
+        Load(scene);
+        Host.Step(2);
+    }
+
     public static GameObject Sphere { get { return GameObject.Find("Sphere"); } }
+
+    public static CharacterSphere Character { get { return Find<CharacterSphere>(); } }
+
+    /// <summary>Puts the sphere at a point of the level and runs a frame.</summary>
+    public static void MoveSphere(float y, float z)
+    {
+        Sphere.transform.position = new Vector3(0, y, z);
+        Host.Step();
+    }
+
+    /// <summary>Adds a script with the placeholders that the example's scenes give.</summary>
+    public static T Add<T>(GameObject o) where T : MonoBehaviour, new()
+    {
+        T script = o.AddComponent<T>();
+        Scenes.Fill(script);
+        return script;
+    }
 
     public static void Hold(KeyCode key, int frames)
     {

@@ -4,24 +4,10 @@ using Xunit;
 public class PlayerTests
 {
     static Rigidbody Body { get { return Play.Sphere.rigidbody; } }
-    static CharacterSphere Character { get { return Play.Find<CharacterSphere>(); } }
-
-    static void StartLevel()
-    {
-        Play.Load("1");
-        Host.Step(2);
-    }
-
-    static void MoveSphere(float y, float z)
-    {
-        Play.Sphere.transform.position = new Vector3(0, y, z);
-        Host.Step();
-    }
-
     [Fact]
     public void J03_KeysRollTheSphereAlongZ()
     {
-        StartLevel();
+        Play.StartLevel();
         Play.Hold(KeyCode.D, 30);
         Assert.True(Body.velocity.z > 2.5f);
         Play.Hold(KeyCode.LeftArrow, 60);
@@ -34,20 +20,20 @@ public class PlayerTests
     [Fact]
     public void SpeedIsCappedAndAirSteeringIsWeaker()
     {
-        StartLevel();
+        Play.StartLevel();
         Play.Hold(KeyCode.D, 150);
         Assert.InRange(Body.velocity.z, 2.9f, 3.3f);
-        MoveSphere(1.5f, -8);
+        Play.MoveSphere(1.5f, -8);
         Body.velocity = new Vector3(0, 0, 0);
         Play.Hold(KeyCode.D, 5);
-        Assert.True(Character.inAir);
+        Assert.True(Play.Character.inAir);
         Assert.InRange(Body.velocity.z, 0.1f, 0.5f);
     }
 
     [Fact]
     public void J04_SpaceJumpsOnlyFromTheGround()
     {
-        StartLevel();
+        Play.StartLevel();
         Play.Hold(KeyCode.Space, 2);
         Assert.True(Body.velocity.y > 3);
         Host.Step(5);
@@ -59,14 +45,14 @@ public class PlayerTests
     [Fact]
     public void J05_CFlipsGravityUnderTheCeilingAndBack()
     {
-        StartLevel();
+        Play.StartLevel();
         Play.Press(KeyCode.C);
-        Assert.True(Character.isPressButton && Character.up);
-        Assert.True(Character.soundGrav1.isPlaying);
+        Assert.True(Play.Character.isPressButton && Play.Character.up);
+        Assert.True(Play.Character.soundGrav1.isPlaying);
         Host.Step(80);
         Assert.True(Play.Sphere.transform.position.y > 1.5f);
         Play.Press(KeyCode.M);
-        Assert.False(Character.isPressButton);
+        Assert.False(Play.Character.isPressButton);
         Host.Step(50);
         Assert.InRange(Play.Sphere.transform.position.y, 0.2f, 0.3f);
     }
@@ -84,7 +70,7 @@ public class PlayerTests
         Host.Platform = RuntimePlatform.Android;
         Host.Step(3);
         Controls controls = Play.Find<Controls>();
-        Character.attakB = true;
+        Play.Character.attakB = true;
         Assert.True(Play.Shows("rightBut_nonActive"));
         Touch(250, 50, TouchPhase.Stationary);
         Assert.True(controls.touchRight_0);
@@ -110,7 +96,7 @@ public class PlayerTests
     [Fact]
     public void J07_CameraFollowsTheSphereWithItsOffsets()
     {
-        StartLevel();
+        Play.StartLevel();
         Transform camera = GameObject.Find("Main Camera").transform;
         CameraParentToSphere follow = Play.Find<CameraParentToSphere>();
         GameObject background = Scenes.Make("background", new Vector3(20, 4, 0), 1);
@@ -153,56 +139,56 @@ public class PlayerTests
     [Fact]
     public void J08_DangerCubeTakesSubLifeThenRespawns()
     {
-        StartLevel();
-        MoveSphere(0.25f, 15);
-        Assert.Equal(1, Character.subLifes);
-        Assert.True(Character.isStartAmbientAnimate);
-        Assert.True(Character.animation["CharacterSphere.animClip1"].time > 0);
-        MoveSphere(0.25f, 13);
+        Play.StartLevel();
+        Play.MoveSphere(0.25f, 15);
+        Assert.Equal(1, Play.Character.subLifes);
+        Assert.True(Play.Character.isStartAmbientAnimate);
+        Assert.True(Play.Character.animation["CharacterSphere.animClip1"].time > 0);
+        Play.MoveSphere(0.25f, 13);
         Host.Step(25);
-        MoveSphere(0.25f, 15);
+        Play.MoveSphere(0.25f, 15);
         Assert.Equal(0.25f, Play.Sphere.transform.position.y, 2);
         Assert.Equal(0, Play.Sphere.transform.position.z, 2);
-        Assert.Equal(2, Character.subLifes);
+        Assert.Equal(2, Play.Character.subLifes);
 
-        MoveSphere(1, 20);
-        MoveSphere(-6, 50);
+        Play.MoveSphere(1, 20);
+        Play.MoveSphere(-6, 50);
         Assert.Equal(20, Play.Sphere.transform.position.z, 2);
     }
 
     [Fact]
     public void SubLifeTimerIgnoresHitsFor02SecondsAndHealsAfter2()
     {
-        StartLevel();
-        MoveSphere(0.25f, 15);
-        MoveSphere(0.25f, 13);
+        Play.StartLevel();
+        Play.MoveSphere(0.25f, 15);
+        Play.MoveSphere(0.25f, 13);
         Host.Step(3);
-        MoveSphere(0.25f, 15);
-        Assert.Equal(1, Character.subLifes);
-        MoveSphere(0.25f, 13);
+        Play.MoveSphere(0.25f, 15);
+        Assert.Equal(1, Play.Character.subLifes);
+        Play.MoveSphere(0.25f, 13);
         Host.Step(100);
-        Assert.Equal(2, Character.subLifes);
-        Assert.False(Character.isStartAmbientAnimate);
+        Assert.Equal(2, Play.Character.subLifes);
+        Assert.False(Play.Character.isStartAmbientAnimate);
     }
 
     [Fact]
     public void J09_AttackSphereGrowsWithAmmoAndDestroysDangerCube()
     {
-        StartLevel();
-        Character.attakB = true;
+        Play.StartLevel();
+        Play.Character.attakB = true;
         SphereAttack attack = Play.Find<SphereAttack>();
         Play.Hold(KeyCode.W, 30);
         Assert.Equal(0.3f, attack.transform.localScale.x, 3);
-        MoveSphere(0.25f, 18);
+        Play.MoveSphere(0.25f, 18);
         Assert.Equal(1, attack.numAttacks);
         Assert.Null(GameObject.Find("ammo"));
-        MoveSphere(0.25f, 10);
+        Play.MoveSphere(0.25f, 10);
         Play.Hold(KeyCode.W, 30);
         Assert.Equal(1.2f, attack.transform.localScale.x, 3);
         Host.Step(30);
         Assert.Equal(0.3f, attack.transform.localScale.x, 3);
         GameObject cube = GameObject.Find("cubeDanger_main");
-        MoveSphere(0.25f, 15);
+        Play.MoveSphere(0.25f, 15);
         Assert.Null(cube.collider);
         Assert.Equal(0, attack.numAttacks);
     }

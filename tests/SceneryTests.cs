@@ -3,27 +3,6 @@ using Xunit;
 
 public class SceneryTests
 {
-    static CharacterSphere Character { get { return Play.Find<CharacterSphere>(); } }
-
-    static void StartLevel(string name = "1")
-    {
-        Play.Load(name);
-        Host.Step(2);
-    }
-
-    static void MoveSphere(float y, float z)
-    {
-        Play.Sphere.transform.position = new Vector3(0, y, z);
-        Host.Step();
-    }
-
-    static T Add<T>(GameObject o) where T : MonoBehaviour, new()
-    {
-        T script = o.AddComponent<T>();
-        Scenes.Fill(script);
-        return script;
-    }
-
     static GameObject Zone(string name, float z)
     {
         return Scenes.Trigger(name, new Vector3(0, 0.5f, z), new Vector3(1, 1, 1));
@@ -37,9 +16,9 @@ public class SceneryTests
     [Fact]
     public void J22_PressButtonTogglesWithEAndDrivesTheMagnet()
     {
-        StartLevel();
-        Add<BreakObject>(Thing("bridge"));
-        PressButton press = Add<PressButton>(Zone("pressButton", -4));
+        Play.StartLevel();
+        Play.Add<BreakObject>(Thing("bridge"));
+        PressButton press = Play.Add<PressButton>(Zone("pressButton", -4));
         press.lamp1 = Thing("lamp1");
         press.lamp1.AddComponent<Light>();
         press.lamp2 = Thing("lamp2");
@@ -49,12 +28,12 @@ public class SceneryTests
         press.speed = 0.5f;
         GameObject magnet = Thing("magnet");
         magnet.AddComponent<ConstantForce>();
-        Add<MagnetHardCube>(magnet).press_button = press;
-        MagnetTouch touch = Add<MagnetTouch>(Zone("magnetTouch", -8));
+        Play.Add<MagnetHardCube>(magnet).press_button = press;
+        MagnetTouch touch = Play.Add<MagnetTouch>(Zone("magnetTouch", -8));
         Host.Step();
         Assert.Equal(0, press.lamp1.light.intensity);
 
-        MoveSphere(0.25f, -4);
+        Play.MoveSphere(0.25f, -4);
         Host.Step(3);
         Assert.Equal(2, press.lamp1.light.intensity);
         Assert.Equal(1, press.lamp1.light.color.r);
@@ -64,41 +43,41 @@ public class SceneryTests
         Assert.True(magnet.constantForce.enabled);
         Assert.Equal(0.604f, press.lamp2.light.color.r);
         Assert.Equal(0.604f, press.button.renderer.material.color.r);
-        MoveSphere(0.25f, -8);
+        Play.MoveSphere(0.25f, -8);
         Assert.True(touch.magnetTouch);
         Play.Press(KeyCode.E);
         Assert.True(press.press);
-        MoveSphere(0.25f, -10);
+        Play.MoveSphere(0.25f, -10);
         Assert.False(touch.magnetTouch);
     }
 
     [Fact]
     public void J23_SelfControlZoneTurnsTheCubeInsteadOfRolling()
     {
-        StartLevel();
+        Play.StartLevel();
         TrigGivCont zone = Play.Find<TrigGivCont>();
         zone.transform.position = new Vector3(0, 0.5f, -6);
         zone.gameObject.AddComponent<Collider>().isTrigger = true;
         GameObject cube = Thing("rotatingCube");
         cube.AddComponent<Rigidbody>().useGravity = false;
         cube.rigidbody.mass = 1000;
-        Add<RotateCube>(cube);
-        Add<SpaunCubes>(Thing("spawner")).spauningCube = Thing("spawned");
-        Add<Instancing>(Thing("instancer")).currObject = Thing("instance").transform;
-        Add<RemoveInstance>(Scenes.Trigger("remover", new Vector3(0, 5, 70), new Vector3(1, 1, 1)));
+        Play.Add<RotateCube>(cube);
+        Play.Add<SpaunCubes>(Thing("spawner")).spauningCube = Thing("spawned");
+        Play.Add<Instancing>(Thing("instancer")).currObject = Thing("instance").transform;
+        Play.Add<RemoveInstance>(Scenes.Trigger("remover", new Vector3(0, 5, 70), new Vector3(1, 1, 1)));
         GameObject junk = Scenes.Make("junk", new Vector3(0, 5, 70), 1);
         junk.tag = "destroyable";
         junk.AddComponent<Collider>();
         junk.AddComponent<Rigidbody>().useGravity = false;
-        Add<restartLevel>(Thing("restart"));
-        rubbish_out thrower = Add<rubbish_out>(Thing("thrower"));
+        Play.Add<restartLevel>(Thing("restart"));
+        rubbish_out thrower = Play.Add<rubbish_out>(Thing("thrower"));
         GameObject rubbish = Thing("rubbish");
         rubbish.AddComponent<Rigidbody>();
         thrower.rubbish = rubbish;
         thrower.Vec_throw = new Vector3(0, 0, 2);
         Play.Find<Instancing>().sec = 1;
 
-        MoveSphere(0.25f, -6);
+        Play.MoveSphere(0.25f, -6);
         Assert.True(zone.isSelfControl);
         Play.Hold(KeyCode.D, 10);
         Assert.True(cube.rigidbody.velocity.y > 0);
@@ -110,7 +89,7 @@ public class SceneryTests
         GameObject thrown = GameObject.Find("rubbish(Clone)");
         Assert.Equal(2, thrown.rigidbody.velocity.z, 3);
         Assert.Equal(0, Physics.gravity.y);
-        MoveSphere(0.25f, -10);
+        Play.MoveSphere(0.25f, -10);
         Assert.False(zone.isSelfControl);
         Play.Hold(KeyCode.R, 1);
         Assert.Contains(Host.Errors, e => e.Contains("'scene'"));
@@ -119,47 +98,47 @@ public class SceneryTests
     [Fact]
     public void J24_SceneryReactsToTheSphere()
     {
-        StartLevel();
+        Play.StartLevel();
         Assert.Equal(-9.8f, Physics.gravity.y);
-        StoryTrigger story = Add<StoryTrigger>(Zone("story", -4));
+        StoryTrigger story = Play.Add<StoryTrigger>(Zone("story", -4));
         GameObject sinking = Thing("sinking");
-        AnimateStory animate = Add<AnimateStory>(sinking);
+        AnimateStory animate = Play.Add<AnimateStory>(sinking);
         animate.planes = new[] { story.transform };
         animate.cord_Y = 10;
-        LightControl light = Add<LightControl>(Zone("lightZone", -8));
+        LightControl light = Play.Add<LightControl>(Zone("lightZone", -8));
         light.incLight = 0.01f;
         GameObject shadow = Thing("shadow");
         shadow.AddComponent<Renderer>();
-        ShadowIntensity shade = Add<ShadowIntensity>(shadow);
+        ShadowIntensity shade = Play.Add<ShadowIntensity>(shadow);
         shade.sphere = Play.Sphere;
         shade.yStart = 0;
         shade.currentFtame = new Texture[26];
         for (int i = 0; i < 26; i++) shade.currentFtame[i] = new Texture { name = "frame" + i };
         GameObject hinge = Thing("hinged");
         hinge.AddComponent<HingeJoint>();
-        Add<rotButton>(Zone("rotButton", 6)).rotCube = new[] { hinge.transform };
+        Play.Add<rotButton>(Zone("rotButton", 6)).rotCube = new[] { hinge.transform };
         GameObject turning = Thing("turning");
-        Add<rotationvoid>(turning);
-        Add<Can_reansform_X>(Zone("impulse", 9)).Sphere = Play.Sphere;
+        Play.Add<rotationvoid>(turning);
+        Play.Add<Can_reansform_X>(Zone("impulse", 9)).Sphere = Play.Sphere;
         GameObject color1 = Scenes.Make("color1", new Vector3(1, 5, 50), 1);
         GameObject color2 = Scenes.Make("color2", new Vector3(2, 5, 50), 1);
-        Add<ChangeColor>(Thing("colors"));
-        Particle_Background_Control particles = Add<Particle_Background_Control>(Thing("particles"));
+        Play.Add<ChangeColor>(Thing("colors"));
+        Particle_Background_Control particles = Play.Add<Particle_Background_Control>(Thing("particles"));
         particles._particle = particles.gameObject.AddComponent<ParticleSystem>();
         Host.Step();
         Assert.Equal(-50, particles._particle.startDelay);
         Assert.Equal(0.16470589f, RenderSettings.ambientLight.g);
         Assert.Equal("frame22", shadow.renderer.material.mainTexture.name);
 
-        MoveSphere(0.25f, -4);
+        Play.MoveSphere(0.25f, -4);
         Assert.True(story.isPlayAnim);
         Host.Step();
         Assert.Equal(4.9f, sinking.transform.position.y, 3);
         Assert.True(sinking.animation["AnimateStory.animClip0"].time > 0);
-        MoveSphere(0.25f, -8);
+        Play.MoveSphere(0.25f, -8);
         Host.Step(5);
         Assert.True(RenderSettings.ambientLight.g > 0.2f);
-        MoveSphere(0.25f, 6);
+        Play.MoveSphere(0.25f, 6);
         Assert.True(hinge.hingeJoint.useMotor);
         Assert.True(GameObject.Find("rotButton").animation["rotButton.animClip0"].time > 0);
         Play.Sphere.transform.position = new Vector3(0, 0.39f, 9);
@@ -177,9 +156,9 @@ public class SceneryTests
     [Fact]
     public void J25_EndingFadesThroughCreditsToTheMenu()
     {
-        StartLevel("8");
+        Play.StartLevel("8");
         ControlSound music = Play.Find<ControlSound>();
-        MoveSphere(1, 30);
+        Play.MoveSphere(1, 30);
         Host.Step(10);
         Assert.True(music.sound.volume < 1);
         Host.Step(60);
@@ -193,11 +172,11 @@ public class SceneryTests
         Host.Step(250);
         Assert.Equal("mainMenu", Application.loadedLevelName);
 
-        Add<Loading>(Thing("loading"));
+        Play.Add<Loading>(Thing("loading"));
         Host.Step();
         Assert.Contains(Host.Errors, e => e.Contains("'1_test'"));
-        StartLevel();
-        loadLevelNext next = Add<loadLevelNext>(Thing("next"));
+        Play.StartLevel();
+        loadLevelNext next = Play.Add<loadLevelNext>(Thing("next"));
         next.nameScene = "3";
         Host.Step(2);
         Assert.Equal("1", Application.loadedLevelName);
@@ -223,10 +202,10 @@ public class SceneryTests
     [Fact]
     public void J26_SoundsAndStylesAreApplied()
     {
-        StartLevel();
+        Play.StartLevel();
         GameObject speaker = Thing("speaker");
         AudioSource source = speaker.AddComponent<AudioSource>();
-        AudioSettings settings = Add<AudioSettings>(speaker);
+        AudioSettings settings = Play.Add<AudioSettings>(speaker);
         Host.Step();
         Assert.Equal(255, settings.aPriority);
         AudioClip clip = new AudioClip { name = "jingle" };
@@ -238,11 +217,11 @@ public class SceneryTests
         Assert.True(source.loop && source.isPlaying);
 
         Drop(13);
-        Assert.Equal(1, Character.soundCollide.volume);
-        Assert.Equal(1, Character.soundCollide.pitch);
-        Assert.True(Character.soundCollide.isPlaying);
+        Assert.Equal(1, Play.Character.soundCollide.volume);
+        Assert.Equal(1, Play.Character.soundCollide.pitch);
+        Assert.True(Play.Character.soundCollide.isPlaying);
 
-        FontManager fonts = Add<FontManager>(Thing("fonts"));
+        FontManager fonts = Play.Add<FontManager>(Thing("fonts"));
         Host.Step();
         Assert.Equal("bankGotic", fonts.musicPath.font.name);
         Assert.Equal(1280 / 35, fonts.musicPath.fontSize);
@@ -252,7 +231,7 @@ public class SceneryTests
 
     static void Drop(float speed)
     {
-        MoveSphere(1.5f, -8);
+        Play.MoveSphere(1.5f, -8);
         Play.Sphere.transform.position = new Vector3(0, 0.26f, -8);
         Play.Sphere.rigidbody.velocity = new Vector3(0, -speed, 0);
         Host.Step();
@@ -261,8 +240,8 @@ public class SceneryTests
     [Fact]
     public void CollisionSoundsFollowSpeedBands()
     {
-        StartLevel();
-        AudioSource sound = Character.soundCollide;
+        Play.StartLevel();
+        AudioSource sound = Play.Character.soundCollide;
         float[] speeds = { 8, 6, 4, 2 };
         float[] volumes = { 0.9f, 0.6f, 0.4f, 0.2f };
         float[] pitches = { 0.98f, 0.95f, 0.9f, 0.85f };
@@ -276,7 +255,7 @@ public class SceneryTests
         GameObject block = Scenes.Make("block", new Vector3(0, 0.45f, -4), 0.5f);
         block.AddComponent<Collider>();
         block.AddComponent<Rigidbody>().velocity = new Vector3(0, -3, 0);
-        SoundBarrier barrier = Add<SoundBarrier>(block);
+        SoundBarrier barrier = Play.Add<SoundBarrier>(block);
         barrier.audioMultiplyer = 1;
         Host.Step(5);
         Assert.Equal(0.6f, barrier.sound_barrCollide.volume);
@@ -295,12 +274,12 @@ public class SceneryTests
         plank.AddComponent<Renderer>();
         GameObject clickable = Thing("clickable");
         clickable.AddComponent<Collider>();
-        TestGUIPlanks planks = Add<TestGUIPlanks>(clickable);
+        TestGUIPlanks planks = Play.Add<TestGUIPlanks>(clickable);
         planks.plank = plank;
         clickable.SendMessage("OnMouseDown");
         Assert.Equal("chanchedTexture", plank.renderer.material.mainTexture.name);
 
-        testMouseRay ray = Add<testMouseRay>(Thing("mouse"));
+        testMouseRay ray = Play.Add<testMouseRay>(Thing("mouse"));
         Scenes.Solid("target", new Vector3(300, 420, 3), new Vector3(1, 1, 1));
         Host.Step();
         Assert.False(ray.mouseCover);

@@ -49,18 +49,6 @@ public class ScreensTests
         }
     }
 
-    static void StartLevel(string name)
-    {
-        Play.Load(name);
-        Host.Step(2);
-    }
-
-    static void MoveSphere(float z)
-    {
-        Play.Sphere.transform.position = new Vector3(0, 0.25f, z);
-        Host.Step();
-    }
-
     [Fact]
     public void J10_CatchSpheresFillTheHudAndAreSavedOnWin()
     {
@@ -68,15 +56,15 @@ public class ScreensTests
         PlayerPrefs.SetInt("numSpheres", 5);
         Host.Step(2);
         GUIGameplay gameplay = Play.Find<GUIGameplay>();
-        MoveSphere(3);
-        MoveSphere(6);
+        Play.MoveSphere(0.25f, 3);
+        Play.MoveSphere(0.25f, 6);
         Assert.Equal(2, gameplay.catchNumber);
         Assert.Null(GameObject.Find("catchSphere1"));
         Assert.Equal(2, Host.GuiLines.FindAll(l => l.EndsWith("textureSobirat_get")).Count);
         gameplay.catchNumber = 5;
         Host.Step();
         Assert.Equal(3, gameplay.catchNumber);
-        MoveSphere(30);
+        Play.MoveSphere(0.25f, 30);
         Host.Step();
         Assert.Equal(3, PlayerPrefs.GetInt("catchSpheres_1"));
         Assert.Equal(8, PlayerPrefs.GetInt("numSpheres"));
@@ -85,7 +73,7 @@ public class ScreensTests
     [Fact]
     public void J11_HudShowsTimeAmmoPauseAndLockedScreen()
     {
-        StartLevel("1");
+        Play.StartLevel("1");
         Host.Step(261);
         Assert.True(Play.Shows("Time: 00:05:2"));
         Assert.True(Play.Shows("Ammo: 0"));
@@ -100,7 +88,7 @@ public class ScreensTests
     [Fact]
     public void TimeTextPadsSecondsAndMinutes()
     {
-        StartLevel("1");
+        Play.StartLevel("1");
         GUIGameplay gameplay = Play.Find<GUIGameplay>();
         gameplay.currentTime = 12.3f;
         Host.Step();
@@ -116,7 +104,7 @@ public class ScreensTests
     [Fact]
     public void J12_PauseMenuStopsTheSphereAndOffersItsButtons()
     {
-        StartLevel("1");
+        Play.StartLevel("1");
         GameObject backdrop = Scenes.Make("backdrop", new Vector3(0, 0, 0), 1);
         backdrop.AddComponent<Renderer>();
         MenuBackground menuBackground = backdrop.AddComponent<MenuBackground>();
@@ -163,13 +151,13 @@ public class ScreensTests
     [Fact]
     public void J13_FinishShowsWinScreenAndNextLoadsUnlockedLevel()
     {
-        StartLevel("1");
+        Play.StartLevel("1");
         GameObject fader = Scenes.Make("fader", new Vector3(0, 0, 0), 1);
         AnimationInOutBlack inOut = fader.AddComponent<AnimationInOutBlack>();
         Scenes.Fill(inOut);
         WINgui win = Play.Find<WINgui>();
-        MoveSphere(3);
-        MoveSphere(30);
+        Play.MoveSphere(0.25f, 3);
+        Play.MoveSphere(0.25f, 30);
         Host.Step();
         Assert.True(win.isWin);
         Assert.True(Play.Shows("Your time: 0:00:0"));
@@ -180,7 +168,7 @@ public class ScreensTests
         Play.Click("textureRestart_unfocuse");
         Assert.NotSame(win, Play.Find<WINgui>());
         Host.Step();
-        MoveSphere(30);
+        Play.MoveSphere(0.25f, 30);
         Host.Step();
         Play.Click("textureNext_unfocuse");
         Assert.Equal("2", Application.loadedLevelName);
@@ -189,8 +177,8 @@ public class ScreensTests
     [Fact]
     public void NextIsRefusedWithoutEnoughSpheres()
     {
-        StartLevel("1");
-        MoveSphere(30);
+        Play.StartLevel("1");
+        Play.MoveSphere(0.25f, 30);
         Host.Step();
         Play.Click("textureNext_unfocuse");
         Host.Step();
@@ -203,7 +191,7 @@ public class ScreensTests
     [Fact]
     public void J14_GameOverScreenOffersRestartAndChangeLevel()
     {
-        StartLevel("2");
+        Play.StartLevel("2");
         gameOverGUI gameOver = Play.Find<gameOverGUI>();
         gameOver.isGameOver = true;
         Host.Step();
@@ -223,11 +211,11 @@ public class ScreensTests
     [Fact]
     public void EscapeDoesNotPauseOverWinOrGameOver()
     {
-        StartLevel("1");
+        Play.StartLevel("1");
         Play.Find<WINgui>().isWin = true;
         Play.Press(KeyCode.Escape);
         Assert.False(Play.Find<Pause_menu>().isPause);
-        StartLevel("1");
+        Play.StartLevel("1");
         Play.Find<gameOverGUI>().isGameOver = true;
         Play.Press(KeyCode.Escape);
         Assert.False(Play.Find<Pause_menu>().isPause);

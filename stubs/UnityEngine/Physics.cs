@@ -63,9 +63,7 @@ namespace UnityEngine
 
     public sealed class Collision
     {
-        public GameObject gameObject;
         public Transform transform;
-        public Collider collider;
     }
 
     public struct RaycastHit
@@ -208,8 +206,8 @@ namespace UnityEngine
             foreach (var (a, b) in exits) Both(a, b, "OnTriggerExit");
             foreach (var (a, b) in collisions)
             {
-                Host.SendToObject(a.gameObject, "OnCollisionEnter", new Collision { gameObject = b.gameObject, transform = b.transform, collider = b });
-                Host.SendToObject(b.gameObject, "OnCollisionEnter", new Collision { gameObject = a.gameObject, transform = a.transform, collider = a });
+                Host.SendToObject(a.gameObject, "OnCollisionEnter", new Collision { transform = b.transform });
+                Host.SendToObject(b.gameObject, "OnCollisionEnter", new Collision { transform = a.transform });
             }
         }
 
