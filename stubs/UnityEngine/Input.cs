@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum KeyCode { None, A, C, D, E, M, R, W, Space, Escape, Tab, LeftArrow, RightArrow, UpArrow, Minus, Plus, KeypadMinus, KeypadPlus }
+    public enum KeyCode { A, C, D, E, M, R, W, Space, Escape, Tab, LeftArrow, RightArrow, UpArrow, Minus, Plus, KeypadMinus, KeypadPlus }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended }
 
