@@ -29,11 +29,15 @@ public static class Program
                 else if (Enum.TryParse(words[i], true, out KeyCode key)) Host.Hold(key);
                 else Console.WriteLine("unknown word: " + words[i]);
             }
+            Host.OpenedUrl = null;
             Host.Step(frames);
             Host.ReleaseAll();
             Console.WriteLine("scene " + Application.loadedLevelName);
             GameObject sphere = GameObject.Find("Sphere");
             if (sphere) Console.WriteLine("sphere position " + sphere.transform.position + " velocity " + sphere.rigidbody.velocity);
+            GameObject camera = GameObject.Find("Main Camera");
+            if (camera) Console.WriteLine("camera position " + camera.transform.position);
+            if (Host.OpenedUrl != null) Console.WriteLine("opened " + Host.OpenedUrl);
             foreach (string gui in Host.GuiLines) Console.WriteLine("  " + gui);
         }
     }

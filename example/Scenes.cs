@@ -62,7 +62,7 @@ public static class Scenes
         sphere.AddComponent<Collider>();
         sphere.AddComponent<ConstantForce>();
         CharacterSphere character = Add<CharacterSphere>(sphere);
-        character.leftB = character.rightB = character.jumpB = character.upB = true;
+        character.leftB = character.rightB = character.jumpB = character.upB = character.attakB = true;
         character.distBetwFloorAndSphere = 0.3f;
         character.borderSphere = 0.2f;
         character.audioMultiplyer = 1;
@@ -102,7 +102,8 @@ public static class Scenes
         for (int i = 1; i <= 3; i++)
             Add<CatchIt>(Trigger("catchSphere" + i, new Vector3(0, 0.25f, 3 * i), new Vector3(0.3f, 0.3f, 0.3f)));
         Add<Ammo>(Trigger("ammo", new Vector3(0, 0.25f, 18), new Vector3(0.3f, 0.3f, 0.3f)));
-        Add<cubeDanger>(Trigger("cubeDanger_main", new Vector3(0, 0.25f, 15), new Vector3(0.5f, 0.5f, 0.5f)));
+        GameObject danger = Trigger("cubeDanger_main", new Vector3(0, 0.25f, 15), new Vector3(0.5f, 0.5f, 0.5f));
+        Add<cubeDanger>(danger);
 
         GameObject checkpoint = Trigger("checkpoint", new Vector3(0, 1, 20), new Vector3(1, 2, 1));
         Respaun respaun = Add<Respaun>(checkpoint);
@@ -122,6 +123,7 @@ public static class Scenes
         FillAdded();
         Animation lampAnimation = lamp.AddComponent<Animation>();
         lampAnimation.AddClip(respaun.animClip[1], respaun.animClip[1].name);
+        Clip(danger, sphereAttack._animClip.name, WrapMode.Once);
     }
 
     static void Nine()
