@@ -20,6 +20,7 @@ public class MechanicsTests
     public void J15_ZonesSetAbilitiesAndHintPlaysWhenEntered()
     {
         Play.StartLevel();
+        Play.Character.attakB = false;
         ActivateButtons attack = Play.Add<ActivateButtons>(Zone("attackZone", -3));
         attack.whatButton = "attack";
         attack.on_off = true;

@@ -70,7 +70,6 @@ public class PlayerTests
         Host.Platform = RuntimePlatform.Android;
         Host.Step(3);
         Controls controls = Play.Find<Controls>();
-        Play.Character.attakB = true;
         Assert.True(Play.Shows("rightBut_nonActive"));
         Touch(250, 50, TouchPhase.Stationary);
         Assert.True(controls.touchRight_0);
@@ -175,7 +174,6 @@ public class PlayerTests
     public void J09_AttackSphereGrowsWithAmmoAndDestroysDangerCube()
     {
         Play.StartLevel();
-        Play.Character.attakB = true;
         SphereAttack attack = Play.Find<SphereAttack>();
         Play.Hold(KeyCode.W, 30);
         Assert.Equal(0.3f, attack.transform.localScale.x, 3);
