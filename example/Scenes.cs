@@ -51,6 +51,7 @@ public static class Scenes
     static void Level(string name)
     {
         GameObject camera = Make("Main Camera", new Vector3(13, 4, 0), 1);
+        camera.transform.rotation = Quaternion.Euler(new Vector3(0, -90, 0));
         camera.AddComponent<Camera>();
         Add<CameraParentToSphere>(camera);
 

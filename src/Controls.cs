@@ -119,14 +119,13 @@ public class Controls : MonoBehaviour {
             if(_touch.phase == TouchPhase.Stationary){
          	   
 		   	if(_charSphere.leftB){
-        	// Holding with finger 0 shows the active left texture, while finger 1 sets its flag
-        	// but shows the inactive one.
+        	// Holding with either finger sets its flag and shows the active left texture.
         	if(_touch.fingerId == 0 && touchLeftButton.Contains(_touch.position)){   
             textureLeftBut = leftButActive;
             touchLeft_0 = true;
 				}
 			if(_touch.fingerId == 1 && touchLeftButton.Contains(_touch.position)){   
-            textureLeftBut = leftBut_nonActive;
+            textureLeftBut = leftButActive;
             touchLeft_1 = true;
 				}
 			}
@@ -203,15 +202,16 @@ public class Controls : MonoBehaviour {
 			
 			
 			
-			// Sliding off a button clears the flags for both fingers on that button at once.
+			// Sliding off a button clears the flag of the finger that moved; the texture goes
+			// inactive once neither finger holds the button.
 			if(_touch.phase == TouchPhase.Moved){
 			
 			if(_charSphere.rightB){
 			if(_touch.fingerId == 0 || _touch.fingerId ==1){
 				if(touchRightButton.Contains(_touch.position) == false) {
-            textureRightBut = rightBut_nonActive;
-            touchRight_0 = false;
-            touchRight_1 = false;
+            if(_touch.fingerId == 0) touchRight_0 = false;
+            if(_touch.fingerId == 1) touchRight_1 = false;
+            if(!touchRight_0 && !touchRight_1) textureRightBut = rightBut_nonActive;
 				} 
 			}
 			}
@@ -219,9 +219,9 @@ public class Controls : MonoBehaviour {
 			if(_charSphere.leftB){
 			if(_touch.fingerId == 0 || _touch.fingerId ==1){
 				if(touchLeftButton.Contains(_touch.position) == false) {
-				textureLeftBut = leftBut_nonActive;
-				touchLeft_0 = false;
-				touchLeft_1 = false;
+				if(_touch.fingerId == 0) touchLeft_0 = false;
+				if(_touch.fingerId == 1) touchLeft_1 = false;
+				if(!touchLeft_0 && !touchLeft_1) textureLeftBut = leftBut_nonActive;
 					}
 				}			
 			}
@@ -278,9 +278,9 @@ public class Controls : MonoBehaviour {
 				 touchGravOn = true;
 				isPressGravBut = true;
 					textureGravBut = gravButton_Active;
-					// The return stops the whole touch loop for this frame, so the same tap cannot
-					// also reach the switch-back branch.
-					return;
+					// The continue ends this touch's pass, so the same tap cannot also reach the
+					// switch-back branch; the other touches are still read.
+					continue;
 				} 
 				}
 				}
@@ -307,14 +307,14 @@ public class Controls : MonoBehaviour {
 						 if(_touch.fingerId == 1 || _touch.fingerId == 0){
 						 if((touchMinPlusButton.Contains(_touch.position)) && (isTouchTab == false)){   
 							isTouchTab = true;
-						// Returning here skips every remaining touch this frame.
-						return;
+						// Continuing here skips the rest of this touch's pass, not the other touches.
+						continue;
 							} 
 						}
 						if(_touch.fingerId == 1 || _touch.fingerId == 0){
 						if((touchMinPlusButton.Contains(_touch.position)) && (isTouchTab == true)){   
 						isTouchTab = false;
-						return;
+						continue;
 							} 
 						}
 				if((touchLeftButton.Contains(_touch.position) == true) 
@@ -323,7 +323,7 @@ public class Controls : MonoBehaviour {
 					|| (touchGravButton.Contains(_touch.position) == true)
 					|| (touchAtkButton.Contains(_touch.position) == true)){
 				isTouchTab = false;
-				return;
+				continue;
 					}
 				}
 				

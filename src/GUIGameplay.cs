@@ -168,13 +168,13 @@ public class GUIGameplay : MonoBehaviour {
 		guiAmmo_string = _sphereAttack.numAttacks.ToString();
 		
 		// The level's best count is written only when it is beaten, so this block runs once per
-		// improvement and not on every frame after a win. The running total adds the whole new
-		// count to the value read in Start.
+		// improvement and not on every frame after a win. The running total adds the improvement
+		// over the earlier best to the value read in Start.
 		if(_winGUI.isWin && catchNumber > PlayerPrefs.GetInt("catchSpheres_" + Application.loadedLevelName))
 		{
+			int numSpheres = timeS + catchNumber - PlayerPrefs.GetInt("catchSpheres_" + Application.loadedLevelName);
 			PlayerPrefs.SetInt("catchSpheres_" + Application.loadedLevelName, catchNumber);
 			
-			int numSpheres = timeS + catchNumber;
 			PlayerPrefs.SetInt("numSpheres", numSpheres);
 			print(PlayerPrefs.GetInt("numSpheres"));
 		}

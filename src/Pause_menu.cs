@@ -87,12 +87,11 @@ public class Pause_menu : MonoBehaviour {
 			else if(Input.GetKeyUp(KeyCode.Escape) && !_gameOverGUI.isGameOver && !_winGui.isWin && isPressPause)
 			{
 				isPressPause=false;
-				isPause=false;
 		
 
 		}
-		// Reached only when isPause is set without isPressPause. Both branches clear isPause, so
-		// this state lasts at most one frame.
+		// Reached when isPause is set without isPressPause, as after the second Escape: the close
+		// clip starts. Both branches clear isPause, so this state lasts at most one frame.
 		if(!isPressPause && isPause)
 		{
 			animation.Stop(animClip[0].name);
@@ -165,7 +164,6 @@ public class Pause_menu : MonoBehaviour {
 
 
 		}
-		BReturn_in_menu();
 	}
 	/// <summary>
 	/// Drawn only while menuOpen, which Update copies from isPause.

@@ -14,9 +14,8 @@ public class testMouseRay : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// Uses the mouse pixel position directly as the ray origin in world space, casting along
-		// +z for up to 5 units.
-		if (Physics.Raycast(Input.mousePosition, inputMouseVector, out boxhit, 5.0f))
+		// Casts from the main camera through the mouse position for up to 5 units.
+		if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out boxhit, 5.0f))
 		{
 			mouseCover=true;
 		}

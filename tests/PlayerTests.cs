@@ -76,6 +76,9 @@ public class PlayerTests
         Assert.True(Play.Shows("rightButActive"));
         Host.Step(10);
         Assert.True(Body.velocity.z > 0.5f);
+        Host.Touches = new[] { Host.Touches[0], new Touch { fingerId = 1, position = new Vector2(600, 400), phase = TouchPhase.Moved } };
+        Host.Step();
+        Assert.True(controls.touchRight_0);
         Touch(600, 400, TouchPhase.Moved);
         Assert.False(controls.touchRight_0);
         Touch(100, 50, TouchPhase.Stationary);

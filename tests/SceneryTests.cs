@@ -280,10 +280,11 @@ public class SceneryTests
         Assert.Equal("chanchedTexture", plank.renderer.material.mainTexture.name);
 
         testMouseRay ray = Play.Add<testMouseRay>(Thing("mouse"));
-        Scenes.Solid("target", new Vector3(300, 420, 3), new Vector3(1, 1, 1));
+        Thing("eye").AddComponent<Camera>();
+        Scenes.Solid("target", new Vector3(0, 5, 53), new Vector3(1, 1, 1));
         Host.Step();
         Assert.False(ray.mouseCover);
-        Host.Click(300, 300);
+        Host.Click(640, 360);
         Host.Step();
         Assert.True(ray.mouseCover);
     }

@@ -54,6 +54,7 @@ public class ScreensTests
     {
         Play.Load("1");
         PlayerPrefs.SetInt("numSpheres", 5);
+        PlayerPrefs.SetInt("catchSpheres_1", 1);
         Host.Step(2);
         GUIGameplay gameplay = Play.Find<GUIGameplay>();
         Play.MoveSphere(0.25f, 3);
@@ -67,7 +68,7 @@ public class ScreensTests
         Play.MoveSphere(0.25f, 30);
         Host.Step();
         Assert.Equal(3, PlayerPrefs.GetInt("catchSpheres_1"));
-        Assert.Equal(8, PlayerPrefs.GetInt("numSpheres"));
+        Assert.Equal(7, PlayerPrefs.GetInt("numSpheres"));
     }
 
     [Fact]
@@ -115,6 +116,7 @@ public class ScreensTests
         Play.Press(KeyCode.Escape);
         Host.Step();
         Assert.True(pause.isPause);
+        Assert.Empty(Host.Errors);
         Assert.False(character.canMove);
         Assert.Equal(0, Play.Sphere.rigidbody.velocity.z);
         Assert.Equal("backTex", backdrop.renderer.material.mainTexture.name);

@@ -113,7 +113,22 @@ namespace UnityEngine
 
     public sealed class Font : Object { }
 
-    public sealed class Camera : Behaviour { }
+    public sealed class Camera : Behaviour
+    {
+        public float fieldOfView = 60;
+
+        /// <summary>The first camera of the running scene.</summary>
+        public static Camera main { get { return (Camera)FindObjectOfType(typeof(Camera)); } }
+
+        /// <summary>From the camera's position through a screen point (pixels, y up), fieldOfView being vertical.</summary>
+        public Ray ScreenPointToRay(Vector3 position)
+        {
+            float tan = (float)Math.Tan(fieldOfView * Math.PI / 360);
+            Vector3 local = new Vector3((2 * position.x / Screen.width - 1) * tan * Screen.width / Screen.height,
+                (2 * position.y / Screen.height - 1) * tan, 1);
+            return new Ray(transform.position, transform.rotation * local);
+        }
+    }
 
     public sealed class ParticleSystem : Component
     {

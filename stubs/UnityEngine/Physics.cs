@@ -71,6 +71,12 @@ namespace UnityEngine
         public Vector3 point;
     }
 
+    public struct Ray
+    {
+        public Vector3 origin, direction;
+        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
+    }
+
     public sealed class ConstantForce : Behaviour
     {
         public Vector3 force;
@@ -97,6 +103,11 @@ namespace UnityEngine
         {
             RaycastHit hit;
             return Raycast(origin, direction, out hit, maxDistance);
+        }
+
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+        {
+            return Raycast(ray.origin, ray.direction, out hitInfo, maxDistance);
         }
 
         /// <summary>The nearest enabled solid box that the ray enters from outside within maxDistance.</summary>
