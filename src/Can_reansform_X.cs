@@ -8,11 +8,11 @@ public GameObject Sphere;
 	
 	}
 	/// <summary>
-	/// Pressing W while inside gives the sphere an up-and-right impulse of 30 on each axis.
+	/// Pressing W while inside gives the sphere an up-and-right impulse of 30 on each axis, once a press.
 	/// </summary>
 	void OnTriggerStay(Collider collider) {
 	 print("erwewfefw");
-	 if(Input.GetKey(KeyCode.W)){
+	 if(Input.GetKeyDown(KeyCode.W)){
 		print("!!!!!!!!!!!!");
 		 Sphere.rigidbody.AddForce (30, 30, 0, ForceMode.Impulse);
 	 }

@@ -21,6 +21,8 @@ public class CatchIt : MonoBehaviour {
 		if(touchObject.name == "Sphere"){
 			
 			++_guiGameplay.catchNumber;
+			// The destroy waits for the frame's end, so the collider goes off now to count one catch.
+			collider.enabled = false;
 			Destroy(gameObject);
 			soundCatch.Play();
 		}

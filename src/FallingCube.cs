@@ -15,6 +15,7 @@ public class FallingCube : MonoBehaviour {
 
 	public Vector3 originPos;
 	public Quaternion originRot;
+	public float originT;
 	
 	public bool isLoadCondit;
 	
@@ -74,6 +75,7 @@ public class FallingCube : MonoBehaviour {
 		
 		originPos = gameObject.transform.position;
 		originRot = gameObject.transform.rotation;
+		originT = t;
 		
 	}
 	
@@ -98,7 +100,7 @@ public class FallingCube : MonoBehaviour {
 		                                               originRot.z,
 		                                               originRot.w);
 		
-		t = 0;
+		t = originT;
 		
 		print("cto to rabotaet");
 		

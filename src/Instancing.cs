@@ -15,10 +15,9 @@ public class Instancing : MonoBehaviour {
 	
 	void FixedUpdate()
 	{
-		// Spawns only in a physics step where Time.time is an exact multiple of sec; sec must not
-		// be 0.
+		// Spawns in the physics step that reaches or passes a multiple of sec; sec must not be 0.
 		whereInst = Time.time % sec;
-		if(whereInst == 0)
+		if(whereInst < Time.deltaTime)
 			Instantiate(currObject, gameObject.transform.position, Quaternion.identity);
 	}
 }

@@ -26,13 +26,12 @@ public class Respaun : MonoBehaviour
    
     void OnTriggerEnter(Collider obj)
     {
-        // Set for any collider, not only the sphere, so any object entering updates UpOfRes from
-        // touchUp.
-        up = touchUp;
-        if(up) _dead.UpOfRes = true;
-        if (!up) _dead.UpOfRes = false;
         if (obj.gameObject.name == "Sphere")
         {
+            // Only the sphere moves the respawn point, so only it sets UpOfRes from touchUp.
+            up = touchUp;
+            if(up) _dead.UpOfRes = true;
+            if (!up) _dead.UpOfRes = false;
 
             _dead.respawn.transform.position = gameObject.transform.position;
             // animClip needs at least two clips: index 1 for the light, index 0 for each respawn

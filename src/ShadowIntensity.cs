@@ -30,9 +30,8 @@ public class ShadowIntensity : MonoBehaviour
         {
             yNow = yStart;
         }
-        // Divides by yMust, not by the range, so the ratio stays near 1 unless yStart is near 0;
-        // with yStart 0, y 0.14 gives 0.5 and frame 12.
-        yNow = yNow / yMust;
+        // The height within the range as a ratio; y = yStart + 0.14 gives 0.5 and frame 12.
+        yNow = (yNow - yStart) / (yMust - yStart);
         // A ratio of exactly 1 gives index 25, so currentFtame needs at least 26 textures.
         indexFloat = Mathf.Lerp(0, 25, yNow);
         index = (int)indexFloat;

@@ -24,9 +24,9 @@ public class SpaunCubes : MonoBehaviour {
 		//Приведение типов
 
 		a = i % 5;
-		// Only steps within 0.01 s after the whole second match, so whether a spawn happens
-		// depends on where the fixed steps fall.
-		if(_tgc.isSelfControl)if (Time.time >= nuI && Time.time < nuI + 0.01f && a == 0) {
+		// Only the step within one step's time after the whole second matches, so each fifth
+		// second spawns once wherever the fixed steps fall.
+		if(_tgc.isSelfControl)if (Time.time >= nuI && Time.time < nuI + Time.deltaTime && a == 0) {
 			
 			Object cube = Instantiate (spauningCube, gameObject.transform.position,  Quaternion.identity);
 			}

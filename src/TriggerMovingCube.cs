@@ -43,6 +43,8 @@ public class TriggerMovingCube : MonoBehaviour {
 				cubeUp.gameObject.GetComponentInChildren<Renderer>().material = cubeUp.secondMaterial;
 				
 				if(cubeUp.isCurrentPath){
+					// A cube that walked its path back holds steps one before its first step.
+					if(cubeUp.steps < 0) cubeUp.steps = 0;
 					if(cubeUp.steps < cubeUp.pathDirection.Length){
 						// The path is run one entry at a time; an entry ends when a mover sets
 						// speedMove to 0, then steps moves to the next.

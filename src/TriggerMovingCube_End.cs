@@ -21,7 +21,7 @@ public class TriggerMovingCube_End: MonoBehaviour
 	public Camera mainCamera;
 	
 	// Направление в обратную сторону
-	private string direction_invert;
+	private string[] direction_invert;
 
 	// Стоп
 	private bool nowStop;
@@ -35,7 +35,7 @@ public class TriggerMovingCube_End: MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-	
+		direction_invert = new string[cubes.Length];
 	}
 	
 	// Update is called once per frame
@@ -50,14 +50,14 @@ public class TriggerMovingCube_End: MonoBehaviour
 			if(_movCubesUp.triggerStay_End && _movCubesUp.direction.Length >= 2 )
 			{
 				// A two-character direction such as "-X" drops its leading sign to give "X".
-				direction_invert = _movCubesUp.direction.Remove(0, 1);
-				Debug.Log(direction_invert);
+				direction_invert[i] = _movCubesUp.direction.Remove(0, 1);
+				Debug.Log(direction_invert[i]);
 			}
 			if(_movCubesUp.triggerStay_End && _movCubesUp.direction.Length <= 1 )
 			{
 				// A one-character direction such as "X" gets a leading "-" to give "-X".
-				direction_invert = "-" + _movCubesUp.direction.TrimStart(cutSymb);
-				Debug.Log(direction_invert);
+				direction_invert[i] = "-" + _movCubesUp.direction.TrimStart(cutSymb);
+				Debug.Log(direction_invert[i]);
 			}
 		}
 	}
@@ -109,6 +109,9 @@ public class TriggerMovingCube_End: MonoBehaviour
 				
 				if(_movCubesUp.isCurrentPath)
 				{
+					// A cube that finished its forward path holds steps one past its last step.
+					if(_movCubesUp.steps >= _movCubesUp.pathDirection.Length)
+						_movCubesUp.steps = _movCubesUp.pathDirection.Length - 1;
 					// Если номер ступени в пределах пути
 					if(_movCubesUp.steps < _movCubesUp.pathDirection.Length && _movCubesUp.steps >= 0)
 					{
@@ -167,7 +170,7 @@ public class TriggerMovingCube_End: MonoBehaviour
 						_movCubesUp.numMove = 0;
 						
 						// В зависимости от направления, сделать то-то
-						switch(direction_invert)
+						switch(direction_invert[i])
 						{
 						case "X":
 							_movCubesUp.IndependentAnimationX();

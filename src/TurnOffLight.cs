@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Dims this light by speed per frame once the BreakObject is destroyed.
+/// Dims this light by speed every waitTime, starting 5 s after the BreakObject is destroyed.
 /// </summary>
 public class TurnOffLight : MonoBehaviour
 {
@@ -11,6 +11,7 @@ public class TurnOffLight : MonoBehaviour
     public float wbDestroy;
     public BreakObject _breakObject;
     public int i;
+    public bool isWaiting;
     void Start()
     {
         _breakObject = (BreakObject)FindObjectOfType(typeof(BreakObject));
@@ -22,25 +23,30 @@ public class TurnOffLight : MonoBehaviour
     {
         if (_breakObject.destroyed)
         {
-            // i counts frames after destruction; waitingBeforeDestroy is called only on the first
-            // one.
+            // i counts frames after destruction; waitingBeforeDestroy is started only on the first
+            // one. Each wait runs as a coroutine, and no dimming comes while one runs.
             i++;
             if (i < 2)
-            { waitingBeforeDestroy(); }
+            { StartCoroutine(waitingBeforeDestroy()); }
+            if (isWaiting) return;
             // Not scaled by deltaTime and not clamped at zero.
             gameObject.light.intensity -= speed;
-            waiting();
+            StartCoroutine(waiting());
         }
     }
 
     public IEnumerator waiting()
     {
+        isWaiting = true;
         yield return new WaitForSeconds(waitTime);
+        isWaiting = false;
     }
 
 
     public IEnumerator waitingBeforeDestroy()
     {
+        isWaiting = true;
         yield return new WaitForSeconds(5f);
+        isWaiting = false;
     }
 }

@@ -11,6 +11,8 @@ public class TurnOnLight : MonoBehaviour
     public float waitTime;
     public float wbStart;
     public BreakObject _breakObject;
+    public bool isStarted;
+    public bool isWaiting;
 
     void Start()
     {
@@ -23,22 +25,27 @@ public class TurnOnLight : MonoBehaviour
     {
         if (_breakObject.destroyed)
         {
-            // Neither coroutine is started with StartCoroutine, so no delay comes before the
-            // dimming.
-            waitBeforeStart();
+            // Both waits run as coroutines: the light dims once wbStart has passed, then once
+            // every waitTime.
+            if (!isStarted) { isStarted = true; StartCoroutine(waitBeforeStart()); }
+            if (isWaiting) return;
             gameObject.light.intensity -= speed;
-            waiting();
+            StartCoroutine(waiting());
 
         }
     }
 
     IEnumerator waiting()
     {
+        isWaiting = true;
         yield return new WaitForSeconds(waitTime);
+        isWaiting = false;
     }
 
     IEnumerator waitBeforeStart()
     {
+        isWaiting = true;
         yield return new WaitForSeconds(wbStart);
+        isWaiting = false;
     }
 }

@@ -7,6 +7,7 @@ public class rubbish_out : MonoBehaviour {
 	public float fire_rate = 2;
 	public float nextFire = 0;
 	private restartLevel res_question;
+	private bool isDelayAdded;
 	// Use this for initialization
 	void Start () {
 	
@@ -14,11 +15,11 @@ public class rubbish_out : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Looked up every frame; if no restartLevel exists, the first throw waits for
-		// time_rubbish_throw added to the current time.
+		// time_rubbish_throw added, once, to the current time.
 		res_question = (restartLevel) FindObjectOfType(typeof(restartLevel));
 		if(!res_question)
 		{
-			time_rubbish_throw = time_rubbish_throw + Time.time;
+			if(!isDelayAdded) { isDelayAdded = true; time_rubbish_throw = time_rubbish_throw + Time.time; }
 		if(Time.time > time_rubbish_throw && Time.time > nextFire)
 		{
 			// Each throw turns off world gravity, then spawns rubbish and pushes it once with

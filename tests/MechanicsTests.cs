@@ -75,12 +75,13 @@ public class MechanicsTests
         Assert.False(far.renderer.enabled || far.collider.enabled);
 
         TriggerMovingCube_End end = Play.Add<TriggerMovingCube_End>(Zone("end", -6));
-        end.cubes = new[] { cube.transform };
+        end.cubes = new[] { cube.transform, far.transform };
         end.mainCamera = camera;
         Play.MoveSphere(0.25f, -6);
         Play.MoveSphere(0.25f, -8);
         Host.Step(50);
         Assert.Equal(1, cube.transform.position.y, 3);
+        Assert.Equal(40, far.transform.position.z, 3);
         Assert.Equal(2, cube.numMove);
 
         GameObject template = Scenes.Make("template", new Vector3(0, 5, 50), 1);
@@ -129,8 +130,9 @@ public class MechanicsTests
         Host.Step(40);
         Assert.Equal(-3.28f, cube.transform.position.z, 3);
         Assert.Equal(1, cube.steps);
-        Host.Step(10);
-        Assert.True(cube.transform.position.y > 1.1f);
+        Host.Step(40);
+        Assert.Equal(1.72f, cube.transform.position.y, 3);
+        Assert.Equal(2, cube.steps);
 
         TriggerMovingCube_End end = Play.Add<TriggerMovingCube_End>(Zone("end", -6));
         end.cubes = new[] { cube.transform };
@@ -141,6 +143,12 @@ public class MechanicsTests
         Assert.Equal(-1, cube.steps);
         Assert.True(cube.transform.position.y < 1);
         Assert.True(cube.transform.position.z < -4);
+
+        Play.MoveSphere(0.25f, -3);
+        Play.MoveSphere(0.25f, -8);
+        Host.Step(5);
+        Assert.Equal(0, cube.steps);
+        Assert.True(cube.transform.position.z > -4.7f);
     }
 
     static LiftVertHor Lift(string sides)
@@ -318,7 +326,10 @@ public class MechanicsTests
         off.speed = 0.1f;
         GameObject lamps2 = Scenes.Make("lamps2", new Vector3(0, 3, 10), 1);
         lamps2.AddComponent<Light>().intensity = 2;
-        Play.Add<TurnOnLight>(lamps2).speed = 0.1f;
+        TurnOnLight on = Play.Add<TurnOnLight>(lamps2);
+        on.speed = 0.1f;
+        on.wbStart = 0.5f;
+        on.waitTime = 0.2f;
         TurnOn_AnimationLamp sequence = Play.Add<TurnOn_AnimationLamp>(Scenes.Make("sequence", new Vector3(0, 3, 10), 1));
         AnimationLamp byTrigger = Play.Add<AnimationLamp>(Scenes.Make("byTrigger", new Vector3(0, 3, 10), 1));
         byTrigger.useTrigger = true;
@@ -336,9 +347,10 @@ public class MechanicsTests
         Assert.False(bridge.planks[0].rigidbody.isKinematic);
         Host.Step();
         Assert.False(stop.collider.enabled);
-        Assert.True(lamps.light.intensity < 2 && lamps2.light.intensity < 2);
+        Assert.True(lamps.light.intensity == 2 && lamps2.light.intensity == 2);
         Assert.True(sequence.animation["TurnOn_AnimationLamp._animClip0"].time > 0);
         Host.Step(50);
+        Assert.Equal(1.7f, lamps2.light.intensity, 3);
         Assert.True(sequence.animation["TurnOn_AnimationLamp._animClip1"].time > 0);
         Assert.False(byTrigger.animation.isPlaying);
         GameObject sphere = Play.Sphere;
@@ -347,6 +359,9 @@ public class MechanicsTests
         Host.Step(2);
         Assert.True(control.touch);
         Assert.True(byTrigger.animation["AnimationLamp._animClip0"].time > 0);
+        Assert.Equal(2, lamps.light.intensity);
+        Host.Step(200);
+        Assert.True(lamps.light.intensity < 2);
     }
 
     [Fact]
@@ -388,6 +403,10 @@ public class MechanicsTests
         falling.LoadCondit();
         Assert.Equal(0.5f, falling.transform.position.y);
         Assert.Equal(saved, falling.transform.rotation);
+        Assert.True(falling.rigidbody.isKinematic);
+        Play.MoveSphere(1.5f, -8);
+        Play.MoveSphere(0.25f, -4);
+        Host.Step(10);
         Assert.True(falling.rigidbody.isKinematic);
 
         TimerDrop timed = Play.Add<TimerDrop>(Box("timedFloor", -1, 9));

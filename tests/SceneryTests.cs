@@ -69,7 +69,6 @@ public class SceneryTests
         junk.tag = "destroyable";
         junk.AddComponent<Collider>();
         junk.AddComponent<Rigidbody>().useGravity = false;
-        Play.Add<restartLevel>(Thing("restart"));
         rubbish_out thrower = Play.Add<rubbish_out>(Thing("thrower"));
         GameObject rubbish = Thing("rubbish");
         rubbish.AddComponent<Rigidbody>();
@@ -91,6 +90,8 @@ public class SceneryTests
         Assert.Equal(0, Physics.gravity.y);
         Play.MoveSphere(0.25f, -10);
         Assert.False(zone.isSelfControl);
+        Play.Add<restartLevel>(Thing("restart"));
+        Host.Step();
         Play.Hold(KeyCode.R, 1);
         Assert.Contains(Host.Errors, e => e.Contains("'scene'"));
     }
@@ -119,7 +120,7 @@ public class SceneryTests
         Play.Add<rotButton>(Zone("rotButton", 6)).rotCube = new[] { hinge.transform };
         GameObject turning = Thing("turning");
         Play.Add<rotationvoid>(turning);
-        Play.Add<Can_reansform_X>(Zone("impulse", 9)).Sphere = Play.Sphere;
+        Play.Add<Can_reansform_X>(Scenes.Trigger("impulse", new Vector3(0, 0.5f, 9), new Vector3(40, 40, 1))).Sphere = Play.Sphere;
         GameObject color1 = Scenes.Make("color1", new Vector3(1, 5, 50), 1);
         GameObject color2 = Scenes.Make("color2", new Vector3(2, 5, 50), 1);
         Play.Add<ChangeColor>(Thing("colors"));
@@ -129,6 +130,10 @@ public class SceneryTests
         Assert.Equal(-50, particles._particle.startDelay);
         Assert.Equal(0.16470589f, RenderSettings.ambientLight.g);
         Assert.Equal("frame22", shadow.renderer.material.mainTexture.name);
+        shade.yStart = Play.Sphere.transform.position.y - 0.14f;
+        Host.Step();
+        Assert.Equal("frame12", shadow.renderer.material.mainTexture.name);
+        shade.yStart = 0;
 
         Play.MoveSphere(0.25f, -4);
         Assert.True(story.isPlayAnim);
@@ -145,6 +150,9 @@ public class SceneryTests
         Play.Hold(KeyCode.W, 1);
         Assert.Equal("frame25", shadow.renderer.material.mainTexture.name);
         Assert.True(Play.Sphere.rigidbody.velocity.y > 20);
+        float pushed = Play.Sphere.rigidbody.velocity.x;
+        Play.Hold(KeyCode.W, 2);
+        Assert.Equal(pushed, Play.Sphere.rigidbody.velocity.x);
         Quaternion before = turning.transform.rotation;
         Play.Press(KeyCode.C);
         Assert.Equal(2, color1.transform.position.x);
